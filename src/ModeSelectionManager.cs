@@ -13,7 +13,6 @@ public class ModeSelectionManager : MonoBehaviour
 
 	public void ONClickGrassMode()
 	{
-		// Loads the scene named by an empty string.
-		SceneManager.LoadSceneAsync(string.Empty);
+		SceneManager.LoadSceneAsync("LevelSelectionGrassMode");
 	}
 }
