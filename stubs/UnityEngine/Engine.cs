@@ -98,10 +98,10 @@ namespace UnityEngine
 			Engine.invokes.Add(Tuple.Create(Engine.time + delay, target, methodName));
 		}
 
-		internal static object Call(Component target, string methodName, params object[] args)
+		internal static void Call(Component target, string methodName, params object[] args)
 		{
 			MethodInfo method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			return method == null ? null : method.Invoke(target, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : args, null);
+			method?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, method.GetParameters().Length == 0 ? null : args, null);
 		}
 
 		private static bool IsLive(MonoBehaviour b)
