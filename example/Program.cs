@@ -103,10 +103,10 @@ internal static class Program
 			Program.Drive(bus, body);
 			if (doors.doorOpenLeft && frame % 25 == 0)
 			{
-				Console.WriteLine("Doors: left z " + doors.leftDoor.transform.position.z.ToString("0.00") + ", right z " + doors.RightDoor.transform.position.z.ToString("0.00"));
+				Console.WriteLine("Doors: " + Program.DoorsAt(doors));
 			}
 		}
-		Console.WriteLine("Doors open: left z " + doors.leftDoor.transform.position.z.ToString("0.00") + ", right z " + doors.RightDoor.transform.position.z.ToString("0.00") + "; drop pressed");
+		Console.WriteLine("Doors open: " + Program.DoorsAt(doors) + "; drop pressed");
 		drop.OnClickDropPark();
 		while (!Engine.drawn.Contains("ClearScreen"))
 		{
@@ -120,6 +120,11 @@ internal static class Program
 		GameObject o = new GameObject(name);
 		o.transform.position = new Vector3(x, 0f, z);
 		return o;
+	}
+
+	private static string DoorsAt(DoorOpen doors)
+	{
+		return "left z " + doors.leftDoor.transform.position.z.ToString("0.00") + ", right z " + doors.RightDoor.transform.position.z.ToString("0.00");
 	}
 
 	// One frame: the bus moves forward while its body is free, as the driver would, then the frame runs.

@@ -77,7 +77,7 @@ public class StopsTests
 	public void DropOffShowsThePassengersOnceThenClearsTheLevel()
 	{
 		Level level = new Level();
-		Pick stop = level.Stop(20f, out HpController hp, out PatrolBehavior[] people);
+		Pick stop = level.Stop(20f, out _, out _);
 		GameObject station = Host.Make("Grass", 0f, 66f);
 		FillTexture drop = station.AddComponent<FillTexture>();
 		drop.Image = Host.Add<Image>("Drop Gauge");
