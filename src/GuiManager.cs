@@ -187,15 +187,13 @@ public class GuiManager : MonoBehaviour
 			this.fl.timerBool = false;
 			if (GUI.Button(new Rect((float)Screen.width * 0.74f, (float)Screen.height * 0.27f, (float)Screen.width * 0.15f, (float)Screen.height * 0.22f), string.Empty, this.gameUISkin.customStyles[0]))
 			{
-				Scene activeScene = SceneManager.GetActiveScene();
 				// Next loads the following build index, which assumes levels sit one after another
 				// in the build.
-				SceneManager.LoadSceneAsync(activeScene.buildIndex + 1);
+				SceneManager.LoadSceneAsync(SceneManager.GetActiveScene().buildIndex + 1);
 			}
 			if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.465f, (float)Screen.width * 0.12f, (float)Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[1]))
 			{
-				Scene activeScene2 = SceneManager.GetActiveScene();
-				SceneManager.LoadSceneAsync(activeScene2.name);
+				SceneManager.LoadSceneAsync(SceneManager.GetActiveScene().name);
 			}
 			if (GUI.Button(new Rect((float)Screen.width * 0.82f, (float)Screen.height * 0.465f, (float)Screen.width * 0.12f, (float)Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[2]))
 			{
@@ -214,8 +212,7 @@ public class GuiManager : MonoBehaviour
 			GUI.DrawTexture(new Rect((float)Screen.width * 0.001f, (float)Screen.height * 0.0001f, (float)Screen.width * 1f, (float)Screen.height * 1f), this.backGroundFail);
 			if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.3f, (float)Screen.width * 0.12f, (float)Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[1]))
 			{
-				Scene activeScene3 = SceneManager.GetActiveScene();
-				SceneManager.LoadSceneAsync(activeScene3.name);
+				SceneManager.LoadSceneAsync(SceneManager.GetActiveScene().name);
 			}
 			if (GUI.Button(new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.3f, (float)Screen.width * 0.12f, (float)Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[2]))
 			{
