@@ -91,13 +91,13 @@ public class Fail : MonoBehaviour
 	{
 		GUI.skin = this.gameUISkin;
 		this.gameUISkin.customStyles[5].fontSize = Screen.width / 30;
-		this.gameUISkin.customStyles[5].fixedWidth = (float)Screen.width / 1.8f;
-		this.gameUISkin.customStyles[5].fixedHeight = (float)Screen.width / 3f;
+		this.gameUISkin.customStyles[5].fixedWidth = Screen.width / 1.8f;
+		this.gameUISkin.customStyles[5].fixedHeight = Screen.width / 3f;
 		// The clock is drawn only while play is live: not cleared, not failed, not paused, and the
 		// timer running.
 		if (!this.gui.clear && !this.gui.fail && !this.gui.pasuseMenuShow && this.timerBool)
 		{
-			GUI.Box(new Rect((float)Screen.width * 0.12f, (float)Screen.height * 0.225f, (float)Screen.width * 0.01f, (float)Screen.height * 0.02f), string.Empty + this.minutes.ToString("00 :") + this.seconds.ToString(" 00"), this.gameUISkin.customStyles[5]);
+			GUI.Box(new Rect(Screen.width * 0.12f, Screen.height * 0.225f, Screen.width * 0.01f, Screen.height * 0.02f), this.minutes.ToString("00 :") + this.seconds.ToString(" 00"), this.gameUISkin.customStyles[5]);
 		}
 	}
 }

@@ -43,7 +43,7 @@ public class GuiManager : MonoBehaviour
 	{
 		// The pause button freezes the countdown and makes the bus kinematic so it stops moving
 		// under physics.
-		if (this.pauseshow && GUI.Button(new Rect((float)Screen.width * 0.02f, (float)Screen.height * 0.03f, (float)Screen.width * 0.08f, (float)Screen.height * 0.12f), string.Empty, this.gameUISkin.customStyles[3]))
+		if (this.pauseshow && GUI.Button(new Rect(Screen.width * 0.02f, Screen.height * 0.03f, Screen.width * 0.08f, Screen.height * 0.12f), string.Empty, this.gameUISkin.customStyles[3]))
 		{
 			this.pausead = true;
 			this.fl.timerBool = false;
@@ -58,8 +58,8 @@ public class GuiManager : MonoBehaviour
 		}
 		if (this.pasuseMenuShow)
 		{
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.001f, (float)Screen.height * 0.0001f, (float)Screen.width * 1f, (float)Screen.height * 1f), this.backGround);
-			if (GUI.Button(new Rect((float)Screen.width * 0.74f, (float)Screen.height * 0.27f, (float)Screen.width * 0.15f, (float)Screen.height * 0.22f), string.Empty, this.gameUISkin.customStyles[4]))
+			GUI.DrawTexture(new Rect(Screen.width * 0.001f, Screen.height * 0.0001f, Screen.width * 1f, Screen.height * 1f), this.backGround);
+			if (GUI.Button(new Rect(Screen.width * 0.74f, Screen.height * 0.27f, Screen.width * 0.15f, Screen.height * 0.22f), string.Empty, this.gameUISkin.customStyles[4]))
 			{
 				// Resume undoes each step of pausing, in the same order, so the bus and timer run
 				// again.
@@ -68,11 +68,11 @@ public class GuiManager : MonoBehaviour
 				this.fl.timerBool = true;
 				this.pauseshow = true;
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.465f, (float)Screen.width * 0.12f, (float)Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[1]))
+			if (GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.465f, Screen.width * 0.12f, Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[1]))
 			{
 				SceneManager.LoadSceneAsync(SceneManager.GetActiveScene().name);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.82f, (float)Screen.height * 0.465f, (float)Screen.width * 0.12f, (float)Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[2]))
+			if (GUI.Button(new Rect(Screen.width * 0.82f, Screen.height * 0.465f, Screen.width * 0.12f, Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[2]))
 			{
 				SceneManager.LoadSceneAsync("Menu");
 				// Clearing this static flag makes the menu scene skip its splash screen when it
@@ -182,20 +182,20 @@ public class GuiManager : MonoBehaviour
 			{
 				PlayerPrefs.SetInt("Level2", 1);
 			}
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.001f, (float)Screen.height * 0.0001f, (float)Screen.width * 1f, (float)Screen.height * 1f), this.backGroundClear);
+			GUI.DrawTexture(new Rect(Screen.width * 0.001f, Screen.height * 0.0001f, Screen.width * 1f, Screen.height * 1f), this.backGroundClear);
 			// Stops the countdown so a timeout cannot mark the level failed after it is cleared.
 			this.fl.timerBool = false;
-			if (GUI.Button(new Rect((float)Screen.width * 0.74f, (float)Screen.height * 0.27f, (float)Screen.width * 0.15f, (float)Screen.height * 0.22f), string.Empty, this.gameUISkin.customStyles[0]))
+			if (GUI.Button(new Rect(Screen.width * 0.74f, Screen.height * 0.27f, Screen.width * 0.15f, Screen.height * 0.22f), string.Empty, this.gameUISkin.customStyles[0]))
 			{
 				// Next loads the following build index, which assumes levels sit one after another
 				// in the build.
 				SceneManager.LoadSceneAsync(SceneManager.GetActiveScene().buildIndex + 1);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.65f, (float)Screen.height * 0.465f, (float)Screen.width * 0.12f, (float)Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[1]))
+			if (GUI.Button(new Rect(Screen.width * 0.65f, Screen.height * 0.465f, Screen.width * 0.12f, Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[1]))
 			{
 				SceneManager.LoadSceneAsync(SceneManager.GetActiveScene().name);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.82f, (float)Screen.height * 0.465f, (float)Screen.width * 0.12f, (float)Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[2]))
+			if (GUI.Button(new Rect(Screen.width * 0.82f, Screen.height * 0.465f, Screen.width * 0.12f, Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[2]))
 			{
 				SceneManager.LoadSceneAsync("Menu");
 				GuiManagerGame.offSplashScreen = false;
@@ -209,12 +209,12 @@ public class GuiManager : MonoBehaviour
 				this.clearad = false;
 			}
 			this.fl.timerBool = false;
-			GUI.DrawTexture(new Rect((float)Screen.width * 0.001f, (float)Screen.height * 0.0001f, (float)Screen.width * 1f, (float)Screen.height * 1f), this.backGroundFail);
-			if (GUI.Button(new Rect((float)Screen.width * 0.6f, (float)Screen.height * 0.3f, (float)Screen.width * 0.12f, (float)Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[1]))
+			GUI.DrawTexture(new Rect(Screen.width * 0.001f, Screen.height * 0.0001f, Screen.width * 1f, Screen.height * 1f), this.backGroundFail);
+			if (GUI.Button(new Rect(Screen.width * 0.6f, Screen.height * 0.3f, Screen.width * 0.12f, Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[1]))
 			{
 				SceneManager.LoadSceneAsync(SceneManager.GetActiveScene().name);
 			}
-			if (GUI.Button(new Rect((float)Screen.width * 0.8f, (float)Screen.height * 0.3f, (float)Screen.width * 0.12f, (float)Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[2]))
+			if (GUI.Button(new Rect(Screen.width * 0.8f, Screen.height * 0.3f, Screen.width * 0.12f, Screen.height * 0.2f), string.Empty, this.gameUISkin.customStyles[2]))
 			{
 				SceneManager.LoadSceneAsync("Menu");
 				GuiManagerGame.offSplashScreen = false;
